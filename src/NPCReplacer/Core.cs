@@ -8,6 +8,8 @@ using StressLevelZero.Zones;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
+[assembly: MelonInfo(typeof(NPCReplacer.Core), NPCReplacer.BuildInfo.Name, NPCReplacer.BuildInfo.Version, NPCReplacer.BuildInfo.Author, NPCReplacer.BuildInfo.DownloadLink)]
+
 namespace NPCReplacer {
     public class Core : MelonMod {
         #region Default NPC Names
