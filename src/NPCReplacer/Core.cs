@@ -42,7 +42,7 @@ namespace NPCReplacer {
             var category = MelonPreferences.CreateCategory("NPCReplacements");
 
             foreach (var npc in VanillaNPCs) {
-                var pref = category.CreateEntry<string>(npc.ToString(), "");
+                var pref = category.CreateEntry<string>(npc, "");
                 npcReplacements.Add(npc, pref);
             }
             MelonPreferences.Save();
