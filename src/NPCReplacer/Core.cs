@@ -65,8 +65,7 @@ namespace NPCReplacer {
                 var pref = npcReplacements[title];
                 if (pref.Value != string.Empty)
                 {
-                    SpawnableObject spawnable = null;
-                    spawnable = availableSpawnables.FirstOrDefault(s => s.title.ToLower().Trim() == pref.Value.ToLower().Trim());
+                    var spawnable = availableSpawnables.FirstOrDefault(s => s.title.ToLower().Trim() == pref.Value.ToLower().Trim());
 
                     if (spawnable == null)
                     {
